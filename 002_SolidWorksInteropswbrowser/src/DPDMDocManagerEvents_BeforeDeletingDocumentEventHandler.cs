@@ -1,0 +1,11 @@
+using  System.Runtime.CompilerServices;
+using  System.Runtime.InteropServices;
+
+namespace  SolidWorks.Interop.swbrowser
+{
+    /// <summary>
+    /// Must match BeforeDeletingDocument's signature, including the BSTR string marshaling.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate int DPDMDocManagerEvents_BeforeDeletingDocumentEventHandler([MarshalAs(UnmanagedType.BStr)] string fileName);
+}
