@@ -18,12 +18,12 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
         string HostItemClass { get; }
     }
 
-    /// <summary>Gives the IDE registered for a host ID; null while no IDE can be had.</summary>
+    /// <summary>Gives the IDE registered for a host ID: the IDE stand-in (IdeDte), one per host ID.</summary>
     public static class VstaIde
     {
         public static EnvDTE.DTE GetDTE(string hostId)
         {
-            return null;
+            return IdeDte.Get(hostId).As<EnvDTE.DTE>();
         }
     }
 }

@@ -1,0 +1,13 @@
+using System;
+
+namespace $safeprojectname$
+{
+    public partial class SolidWorksMacro
+    {
+        public void Main()
+        {
+
+
+        }
+    }
+}

@@ -1,0 +1,11 @@
+Imports System
+
+Partial Class SolidWorksMacro
+
+    Public Sub Main()
+
+
+
+    End Sub
+
+End Class
