@@ -67,7 +67,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
 
         public void Activate()
         {
-            m_Ide.ActiveDocument = this;
+            m_Ide.Active = this;
         }
     }
 

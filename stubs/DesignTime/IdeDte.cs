@@ -44,7 +44,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
 
         public IdeEvents EventsSource { get { return m_Events; } }
         public List<IdeDocument> OpenDocuments { get { return m_Documents; } }
-        public IdeDocument ActiveDocument;
+        public IdeDocument Active; // the document last activated
 
         public Events Events { get { return m_Events.As<Events>(); } }
         public Window MainWindow { get { return m_MainWindow.As<Window>(); } }
@@ -217,7 +217,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
             if ((bool)cancel[0]) return;
             events.Raise("BeforeClosing");
             m_Ide.OpenDocuments.Clear();
-            m_Ide.ActiveDocument = null;
+            m_Ide.Active = null;
             OpenProjects.Clear();
             m_IsOpen = false;
             events.Raise("AfterClosing");
