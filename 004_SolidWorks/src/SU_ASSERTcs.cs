@@ -14,7 +14,7 @@ namespace SolidWorks
     /// <param name="initials">Your initials as a string -- 3 chars</param>
     /// <param name="message">Describe the reason for the raise and the expected behavior</param>
     /// <param name="condition">The condition to TEST</param>
-    public static void RAISE(string initials, string message, bool condition)
+    public static void RAISE(string initials, string message, bool condition = false)
     {
     }
   }

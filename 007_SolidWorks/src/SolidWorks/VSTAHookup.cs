@@ -8,6 +8,7 @@ using System.AddIn.Contract;
 using EnvDTE;
 using EnvDTE80;
 using System.Runtime.InteropServices;
+using AddIn = Microsoft.VisualStudio.Tools.Applications.AddIn;
 
 namespace SolidWorks
 {
@@ -966,6 +967,7 @@ namespace SolidWorks
             // The timer is created stopped, with a 2000 ms interval, and is started only by
             // ShowIDE.
             m_MacroWatchTimer = new System.Timers.Timer(2000);
+            m_MacroWatchTimer.Elapsed += new System.Timers.ElapsedEventHandler(m_MacroWatchTimer_Elapsed);
         }
 
         // a singleton implementation works well for our purpose
