@@ -217,6 +217,8 @@ namespace SolidWorks
                 // The collection depth is not reset here. Levels left open by a missing block call
                 // stay open into the next StartNewMethod.
                 m_isRecording = false;
+                // The closing marker ends the body that the code getters cut out.
+                m_method.Statements.Add(new CodeCommentStatement("</VstaRecording>"));
                 return MacroBuilderResult_e.Ok;
 
             }
@@ -812,6 +814,8 @@ namespace SolidWorks
 
                 StringBuilder stringBuilder = new StringBuilder();
                 StringWriter stringWriter = new StringWriter(stringBuilder);
+                // The getters' cut counts Windows line ends, so the code is written with CRLF.
+                stringWriter.NewLine = "\r\n";
                 // The generator walks m_method through the compile unit, so the collection edits
                 // made above decide which snippets appear.
                 m_vbProvider.GenerateCodeFromCompileUnit(m_placeHolderCompileUnit,
@@ -855,6 +859,8 @@ namespace SolidWorks
                 }
                 StringBuilder stringBuilder = new StringBuilder();
                 StringWriter stringWriter = new StringWriter(stringBuilder);
+                // The getters' cut counts Windows line ends, so the code is written with CRLF.
+                stringWriter.NewLine = "\r\n";
                 // Untagged snippets, meaning RecordLineVSTA with an option other than 0 or 1, stay
                 // in place and are emitted verbatim for both languages.
                 m_cSharpProvider.GenerateCodeFromCompileUnit(m_placeHolderCompileUnit,
