@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using SolidWorks;
+
+namespace Example
+{
+    /// <summary>
+    /// Does the host's part: creates the COM-visible classes and performs the calls of a script,
+    /// one call a line: a method name, then each argument (out parameters left out) after a TAB.
+    /// Prints every result and out value.
+    /// </summary>
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            // The objects a script can call, each through its COM interface.
+            var targets = new Dictionary<Type, object>
+            {
+                { typeof(IVstaMacroBuilder), new VstaMacroBuilder() },
+            };
+
+            foreach (string line in File.ReadAllLines(args[0]))
+            {
+                if (line.Trim().Length == 0 || line.StartsWith("#"))
+                {
+                    continue;
+                }
+                string[] parts = line.Split('\t');
+                var call = targets.SelectMany(t => t.Key.GetMethods(), (t, m) => new { target = t.Value, method = m })
+                    .FirstOrDefault(c => c.method.Name == parts[0] && c.method.GetParameters().Count(p => !p.IsOut) == parts.Length - 1);
+                if (call == null)
+                {
+                    Console.WriteLine(parts[0] + ": no such call with " + (parts.Length - 1) + " arguments");
+                    continue;
+                }
+
+                ParameterInfo[] parameters = call.method.GetParameters();
+                object[] values = new object[parameters.Length];
+                for (int i = 0, next = 1; i < parameters.Length; i++)
+                {
+                    if (!parameters[i].IsOut)
+                    {
+                        values[i] = Convert.ChangeType(parts[next++], parameters[i].ParameterType, CultureInfo.InvariantCulture);
+                    }
+                }
+
+                try
+                {
+                    object result = call.method.Invoke(call.target, values);
+                    Console.WriteLine(parts[0] + ": " + (call.method.ReturnType == typeof(void) ? "done" : result));
+                }
+                catch (TargetInvocationException e)
+                {
+                    Console.WriteLine(parts[0] + ": threw " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+                }
+                for (int i = 0; i < parameters.Length; i++)
+                {
+                    if (parameters[i].ParameterType.IsByRef)
+                    {
+                        Console.WriteLine("  " + parameters[i].Name + " = " + values[i]);
+                    }
+                }
+            }
+            return 0;
+        }
+    }
+}
