@@ -1042,7 +1042,7 @@ namespace SolidWorks.Interop.lanrolio
         public void Dispose()
         {
             // Runs the finalization cleanup now, on the calling thread.
-            this.Finalize();
+            this.Cleanup();
             // The cleanup has already run, so the garbage collector is told not to finalize this
             // object again.
             GC.SuppressFinalize(this);
