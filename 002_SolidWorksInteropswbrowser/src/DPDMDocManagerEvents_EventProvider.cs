@@ -758,7 +758,7 @@ namespace SolidWorks.Interop.swbrowser
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 			GC.SuppressFinalize(this);
 		}
 	}

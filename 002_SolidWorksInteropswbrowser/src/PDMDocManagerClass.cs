@@ -9,7 +9,7 @@ namespace  SolidWorks.Interop.swbrowser
     /// requires.
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("SolidWorks.Interop.swbrowser.DPDMDocManagerEvents\0\0"), Guid("463BE734-9E5D-4D80-A920-1D861DC58DF5")]
-    public class PDMDocManagerClass : IPDMDocManager, PDMDocManager, DPDMDocManagerEvents_Event
+    public partial class PDMDocManagerClass : IPDMDocManager, PDMDocManager, DPDMDocManagerEvents_Event
     {
         /// <summary>
         /// Extern bodies are supplied by the COM runtime, and these DispIds must equal those in
