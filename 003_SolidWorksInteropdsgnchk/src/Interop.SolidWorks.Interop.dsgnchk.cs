@@ -84,7 +84,7 @@ namespace SolidWorks.Interop.dsgnchk
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 			GC.SuppressFinalize(this);
 		}
 	}
