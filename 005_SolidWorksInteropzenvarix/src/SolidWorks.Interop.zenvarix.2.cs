@@ -140,7 +140,7 @@ namespace SolidWorks.Interop.zenvarix {
     [ComSourceInterfaces("SolidWorks.Interop.zenvarix.DMotionStudyEvents\0\0")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport()]
-    public class MotionStudyClass : IMotionStudy, MotionStudy, DMotionStudyEvents_Event {
+    public partial class MotionStudyClass : IMotionStudy, MotionStudy, DMotionStudyEvents_Event {
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
