@@ -25,14 +25,31 @@ namespace SolidWorks.Interop.zenvarix
     /// </summary>
     public partial class MotionStudyClass
     {
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_MotorTimeStepChangeNotifyEventHandler MotorTimeStepChangeNotify;
+
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_ForceTimeStepChangeNotifyEventHandler ForceTimeStepChangeNotify;
+
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_PartCollideNotifyEventHandler PartCollideNotify;
+
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_MotorOutputTimeStepChangeNotifyEventHandler MotorOutputTimeStepChangeNotify;
+
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_StartCalculateNotifyEventHandler StartCalculateNotify;
+
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_StopCalculateNotifyEventHandler StopCalculateNotify;
+
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_ForceOutputTimeStepChangeNotifyEventHandler ForceOutputTimeStepChangeNotify;
+
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_SpecialMotionEventNotifyEventHandler SpecialMotionEventNotify;
+
+        [method: System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern event DMotionStudyEvents_OutputTimeStepChangeNotifyEventHandler OutputTimeStepChangeNotify;
     }
 }
