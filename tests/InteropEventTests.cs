@@ -59,10 +59,10 @@ public class InteropEventTests
         int Second(string from, string to, int deleteSource) { calls.Add($"second {from} {to} {deleteSource}"); return 2; }
         manager.add_BeforeCopyingDocument(First);
         manager.add_BeforeCopyingDocument(Second);
-        Assert.Equal(new object[] { 1, 2 }, host.Fire(typeof(DPDMDocManagerEvents), "BeforeCopyingDocument", "a.sldprt", "b.sldprt", 1));
+        Assert.Equal(new object[] { 1, 2 }, host.Fire(typeof(DPDMDocManagerEvents), "BeforeCopyingDocument", "a.part", "b.part", 1));
         manager.remove_BeforeCopyingDocument(First);
-        Assert.Equal(new object[] { 2 }, host.Fire(typeof(DPDMDocManagerEvents), "BeforeCopyingDocument", "c.sldprt", "d.sldprt", 0));
-        Assert.Equal(new[] { "first a.sldprt b.sldprt 1", "second a.sldprt b.sldprt 1", "second c.sldprt d.sldprt 0" }, calls);
+        Assert.Equal(new object[] { 2 }, host.Fire(typeof(DPDMDocManagerEvents), "BeforeCopyingDocument", "c.part", "d.part", 0));
+        Assert.Equal(new[] { "first a.part b.part 1", "second a.part b.part 1", "second c.part d.part 0" }, calls);
     }
 
     [Fact]
@@ -74,10 +74,10 @@ public class InteropEventTests
         manager.add_AfterWritingToDocument(Written);
         manager.add_AfterDeletingDocument(Deleted);
         manager.remove_AfterDeletingDocument(Written);
-        Assert.Equal(new object[] { 5, 0 }, host.Fire(typeof(DPDMDocManagerEvents), "AfterWritingToDocument", "a.sldprt"));
+        Assert.Equal(new object[] { 5, 0 }, host.Fire(typeof(DPDMDocManagerEvents), "AfterWritingToDocument", "a.part"));
         manager.remove_AfterWritingToDocument(Written);
-        Assert.Equal(new object[] { 6 }, host.Fire(typeof(DPDMDocManagerEvents), "AfterDeletingDocument", "b.sldprt"));
-        Assert.Equal(new[] { "written a.sldprt", "deleted b.sldprt" }, calls);
+        Assert.Equal(new object[] { 6 }, host.Fire(typeof(DPDMDocManagerEvents), "AfterDeletingDocument", "b.part"));
+        Assert.Equal(new[] { "written a.part", "deleted b.part" }, calls);
     }
 
     [Fact]
