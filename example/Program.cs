@@ -21,7 +21,10 @@ namespace Example
             var targets = new Dictionary<Type, object>
             {
                 { typeof(IVstaMacroBuilder), new VstaMacroBuilder() },
+                { typeof(IVSTAConnect), new VSTAConnect() },
             };
+            // The host's application object, passed for every object parameter (StartVSTA's pApp).
+            var application = new sldOuterDispatchProxyLib.OuterDispProxy();
 
             foreach (string line in File.ReadAllLines(args[0]))
             {
@@ -44,14 +47,15 @@ namespace Example
                 {
                     if (!parameters[i].IsOut)
                     {
-                        values[i] = Convert.ChangeType(parts[next++], parameters[i].ParameterType, CultureInfo.InvariantCulture);
+                        string text = parts[next++].StartsWith("./") ? Path.GetFullPath(parts[next - 1]) : parts[next - 1];
+                        values[i] = parameters[i].ParameterType == typeof(object) ? application : Convert.ChangeType(text, parameters[i].ParameterType, CultureInfo.InvariantCulture);
                     }
                 }
 
                 try
                 {
                     object result = call.method.Invoke(call.target, values);
-                    Console.WriteLine(parts[0] + ": " + (call.method.ReturnType == typeof(void) ? "done" : result));
+                    Console.WriteLine(parts[0] + ": " + (call.method.ReturnType == typeof(void) ? "done" : result is string[] ? string.Join(", ", (string[])result) : result));
                 }
                 catch (TargetInvocationException e)
                 {
