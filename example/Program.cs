@@ -17,14 +17,16 @@ namespace Example
     {
         static int Main(string[] args)
         {
-            // The objects a script can call, each through its COM interface.
+            // The host's application object, passed for every object parameter (StartVSTA's pApp).
+            var application = new sldOuterDispatchProxyLib.OuterDispProxy();
+            // The objects a script can call, each through its COM interface (the host's object: its
+            // setter of the macro method to run, e.g. set_MacroMethodName).
             var targets = new Dictionary<Type, object>
             {
                 { typeof(IVstaMacroBuilder), new VstaMacroBuilder() },
                 { typeof(IVSTAConnect), new VSTAConnect() },
+                { application.GetType(), application },
             };
-            // The host's application object, passed for every object parameter (StartVSTA's pApp).
-            var application = new sldOuterDispatchProxyLib.OuterDispProxy();
 
             foreach (string line in File.ReadAllLines(args[0]))
             {

@@ -5,12 +5,38 @@ using System.Runtime.InteropServices;
 
 namespace sldOuterDispatchProxyLib
 {
+    /// <summary>The interface of the outer proxy that IOuterDispProxyClass calls through.</summary>
+    [ComVisible(true)]
+    public interface IOuterDispProxy
+    {
+        object GetSw();
+        void PutSw(object swDispIn);
+        object GetInnerProxy();
+        int NoOp(int input);
+        void PutInnerProxy(object DispInnerProxy);
+    }
+
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    public class OuterDispProxy
+    public class OuterDispProxy : IOuterDispProxy
     {
         private object sw;
         private object innerProxy;
+
+        /// <summary>
+        /// The host's outer proxy as the host sets it up: it holds the host's application and an
+        /// inner proxy that hands out the same application.
+        /// </summary>
+        public OuterDispProxy()
+        {
+            sw = new HostStandIn.Application();
+            innerProxy = new OuterDispProxy(sw);
+        }
+
+        private OuterDispProxy(object sw)
+        {
+            this.sw = sw;
+        }
 
         /// <summary>The macro method the host asks a running macro to call (RunMacro).</summary>
         public string MacroMethodName { get; set; }

@@ -197,10 +197,14 @@ namespace Microsoft.VisualStudio.Tools.Applications
             get { return contract; }
         }
 
-        /// <summary>The type of the object behind the contract.</summary>
+        /// <summary>
+        /// The type of the object behind the contract, as a remote type: its methods call that
+        /// object when invoked on a proxy of it.
+        /// </summary>
         public new Type GetType()
         {
-            return ((RemoteObjectAdapter)contract).Type;
+            RemoteObjectAdapter adapter = (RemoteObjectAdapter)contract;
+            return new RemoteType(adapter.Type, adapter);
         }
     }
 }

@@ -1,9 +1,13 @@
 // Stand-in for the VSTA runtime's add-in hosting (not served anywhere), written from the callers
-// in 007_SolidWorks: a context holds collections of add-ins and the host item provider they get.
+// in 006_SolidWorks and 007_SolidWorks: a context holds collections of add-ins and the host item
+// provider they get; an add-in's entry point runs in this process.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.AddIn.Contract;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using Microsoft.VisualStudio.Tools.Applications.Contract;
 
 namespace Microsoft.VisualStudio.Tools.Applications
@@ -123,21 +127,63 @@ namespace Microsoft.VisualStudio.Tools.Applications
 
         internal AddInCollection Collection { get; set; }
 
+        private IEntryPointContract entryPoint;
+
         /// <summary>
-        /// Checks that the add-in is not loaded yet and is in a collection of a context. Loading
-        /// the entry point in process is the work of the running-macros issue.
+        /// Checks that the add-in is not loaded yet and is in a collection of a context, then loads
+        /// its assembly into this process, constructs its entry point (the class implementing
+        /// IEntryPointContract) with a service provider of the context's host item provider, and
+        /// starts it. An exception of that work is reported to AddInException and thrown on.
         /// </summary>
         public void Load(string addInPath)
         {
             if (IsLoaded) throw new AddInLoadedException(FileName + " is already loaded");
             if (Collection == null || Collection.Context == null) throw new UnknownContextException(FileName + " is in no context");
-            throw new NotImplementedException("Loading an add-in's entry point");
+            Context context = Collection.Context;
+            try
+            {
+                Type entryType = Assembly.LoadFrom(FileName).GetTypes().FirstOrDefault(t => t.IsClass && !t.IsAbstract && typeof(IEntryPointContract).IsAssignableFrom(t));
+                if (entryType == null) throw new EntryPointNotFoundException("No entry point in " + FileName);
+                TypeInfrastructureManager tim = new TypeInfrastructureManager();
+                RemoteArgument services = new RemoteArgument(new HostServiceProvider(context.HostItemProvider, tim));
+                entryPoint = (IEntryPointContract)Activator.CreateInstance(entryType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                    new object[] { new RemoteArgumentArrayContractAdapter(new[] { services }, tim) }, null);
+                entryPoint.Initialize();
+                entryPoint.InitializeDataBindings();
+                entryPoint.FinishInitialization();
+                IsLoaded = true;
+            }
+            catch (Exception e)
+            {
+                context.Report(e, true);
+                throw;
+            }
         }
 
+        /// <summary>Shuts the entry point down; in process there is nothing to wait for.</summary>
         public void Unload(TimeSpan timeout)
         {
             if (!IsLoaded) throw new AddInUnloadedException(FileName + " is not loaded");
             IsLoaded = false;
+            entryPoint.OnShutdown();
+            entryPoint = null;
+        }
+    }
+
+    /// <summary>Serves an add-in its context's host item provider.</summary>
+    internal sealed class HostServiceProvider : ContractAdapterBase, IServiceProviderContract
+    {
+        private readonly IHostItemProviderContract hostItemProvider;
+
+        internal HostServiceProvider(IHostItemProviderContract hostItemProvider, TypeInfrastructureManager typeInfrastructureManager)
+            : base(typeInfrastructureManager)
+        {
+            this.hostItemProvider = hostItemProvider;
+        }
+
+        public IContract QueryService(string serviceIdentifier, string serviceContractIdentifier)
+        {
+            return hostItemProvider.QueryContract(serviceContractIdentifier);
         }
     }
 }

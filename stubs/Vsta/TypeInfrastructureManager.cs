@@ -58,5 +58,24 @@ namespace Microsoft.VisualStudio.Tools.Applications
                 proxies[contract] = proxy;
             }
         }
+
+        /// <summary>
+        /// Packs a result to cross a contract: a string or a contract as it is, any other object
+        /// as the contract the AdapterResolve handler makes of it, or else as an adapter of it.
+        /// </summary>
+        internal RemoteArgument Pack(object value)
+        {
+            if (value == null || value is string)
+            {
+                return new RemoteArgument((string)value);
+            }
+            IContract contract = value as IContract;
+            AdapterResolveHandler handler = AdapterResolve;
+            if (contract == null && handler != null)
+            {
+                contract = handler(this, new AdapterResolveEventArgs(value, this));
+            }
+            return new RemoteArgument(contract ?? new RemoteObjectAdapter(value.GetType(), value, this));
+        }
     }
 }

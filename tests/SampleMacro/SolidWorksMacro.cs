@@ -1,4 +1,6 @@
+using System;
 using System.AddIn.Contract.Collections;
+using System.Reflection;
 using SolidWorks;
 
 namespace SampleMacro
@@ -10,7 +12,23 @@ namespace SampleMacro
         {
         }
 
-        public string Said;
+        /// <summary>Runs as a recorded macro does: setup, the host's method or Main, cleanup.</summary>
+        protected override void OnStartup()
+        {
+            SwMacroSetup();
+            RunMacroResult result = RunMacro();
+            Say("RunMacro: " + result);
+            if (result == RunMacroResult.NoneSpecified)
+            {
+                RunMain();
+            }
+            SwMacroCleanup();
+        }
+
+        protected override void OnShutdown()
+        {
+            Say("OnShutdown");
+        }
 
         [SolidWorksMainMethod]
         public void Main()
@@ -23,9 +41,15 @@ namespace SampleMacro
             Say("Second");
         }
 
+        public void Fail()
+        {
+            throw new InvalidOperationException("Fail");
+        }
+
         public void Say(string text)
         {
-            Said = text;
+            object app = SolidWorksApplication;
+            app.GetType().InvokeMember("SendMsgToUser", BindingFlags.InvokeMethod, null, app, new object[] { text });
         }
     }
 }
