@@ -80,7 +80,7 @@ public class VstaSessionTests
     public void SampleMacroIsAMacroAndListsItsParameterlessMethods()
     {
         Assert.True(session.Connect.IsSolidWorksVSTAMacro(VstaSession.Macro));
-        Assert.Equal(new[] { "Main", "Second" }, (string[])session.Connect.GetMacroMethods(VstaSession.Macro));
+        Assert.Equal(new[] { "Main", "Second", "Fail" }, (string[])session.Connect.GetMacroMethods(VstaSession.Macro));
     }
 
     [Fact]
