@@ -11,7 +11,8 @@ namespace Example
     /// <summary>
     /// Does the host's part: creates the COM-visible classes and performs the calls of a script,
     /// one call a line: a method name, then each argument (out parameters left out) after a TAB.
-    /// Prints every result and out value.
+    /// Prints every result and out value; an argument $name passes the out value last printed
+    /// under that name (e.g. $codeText, the recorded code).
     /// </summary>
     static class Program
     {
@@ -27,6 +28,7 @@ namespace Example
                 { typeof(IVSTAConnect), new VSTAConnect() },
                 { application.GetType(), application },
             };
+            var outValues = new Dictionary<string, object>();
 
             foreach (string line in File.ReadAllLines(args[0]))
             {
@@ -50,6 +52,7 @@ namespace Example
                     if (!parameters[i].IsOut)
                     {
                         string text = parts[next++].StartsWith("./") ? Path.GetFullPath(parts[next - 1]) : parts[next - 1];
+                        text = text.StartsWith("$") && outValues.ContainsKey(text.Substring(1)) ? outValues[text.Substring(1)].ToString() : text;
                         values[i] = parameters[i].ParameterType == typeof(object) ? application : Convert.ChangeType(text, parameters[i].ParameterType, CultureInfo.InvariantCulture);
                     }
                 }
@@ -68,6 +71,7 @@ namespace Example
                     if (parameters[i].ParameterType.IsByRef)
                     {
                         Console.WriteLine("  " + parameters[i].Name + " = " + values[i]);
+                        outValues[parameters[i].Name] = values[i];
                     }
                 }
             }
