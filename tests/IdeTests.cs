@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Xml.Linq;
+using Microsoft.VisualStudio.Tools.Applications.ExternalProcess;
 using SolidWorks;
 using Xunit;
 
@@ -16,17 +17,21 @@ public class IdeTests : IDisposable
 {
     private static readonly XNamespace Ms = "http://schemas.microsoft.com/developer/msbuild/2003";
     private readonly IVSTAConnect connect;
+    private readonly HostStandIn.Application app;
+    private readonly sldOuterDispatchProxyLib.OuterDispProxy host = VstaSession.Field<sldOuterDispatchProxyLib.OuterDispProxy>("m_Application");
     private readonly string dir = Path.Combine(Path.GetTempPath(), "IdeTests-" + Guid.NewGuid().ToString("N"));
 
     public IdeTests(VstaSession session)
     {
         connect = session.Connect;
+        app = (HostStandIn.Application)host.GetSw();
         Directory.CreateDirectory(dir);
     }
 
     public void Dispose()
     {
         connect.CloseActiveMacroProject(true);
+        VstaSession.Field<EnvDTE.DTE>("m_DTE").Debugger.Stop(true);
         Directory.Delete(dir, true);
     }
 
@@ -43,7 +48,7 @@ public class IdeTests : IDisposable
     }
 
     [Theory]
-    [InlineData("Cs.csproj", "CSharp", @"bin\debug")]
+    [InlineData("Cs.csproj", "CSharp", @"bin\Debug")]
     [InlineData("Vb.vbproj", "VisualBasic", "bin")]
     public void CreateNewMacroProjectMakesTheProjectFromTheTemplateOfItsLanguage(string fileName, string language, string output)
     {
@@ -123,10 +128,49 @@ public class IdeTests : IDisposable
         Assert.Equal("", pathOut);
     }
 
-    [Fact]
-    public void StopDebuggingIsFalseWhenNotDebugging()
+    /// <summary>A C# macro project whose output folder holds the sample macro's dll under the project's
+    /// assembly name; the user starts debugging in the IDE, the macro runs the host's method "Second".</summary>
+    private EnvDTE.DTE StartDebugging()
     {
-        Assert.True(connect.HideIDE());
+        string path = Create("Debugged.csproj");
+        Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(path), "bin", "Debug"));
+        File.Copy(VstaSession.Macro, Path.Combine(Path.GetDirectoryName(path), "bin", "Debug", "Debugged.dll"));
+        host.MacroMethodName = "Second";
+        app.Calls.Clear();
+        EnvDTE.DTE dte = VstaSession.Field<EnvDTE.DTE>("m_DTE");
+        dte.ExecuteCommand("Debug.Start", "");
+        return dte;
+    }
+
+    [Fact]
+    public void DebugStartRunsTheBuiltMacroInOneSessionUntilStopDebugging()
+    {
+        EnvDTE.DTE dte = StartDebugging();
+        Assert.Contains("SendMsgToUser(Second)", app.Calls);
+        AddInProcess first = VstaSession.Field<AddInProcess>("m_AddInProcess");
+        app.Calls.Clear();
+        dte.ExecuteCommand("Debug.Start", "");
+        Assert.Empty(app.Calls);
+        Assert.Same(first, VstaSession.Field<AddInProcess>("m_AddInProcess"));
+
+        Assert.True(connect.StopDebugging());
+        Assert.Equal(EnvDTE.vsIDEMode.vsIDEModeDesign, dte.Mode);
+        Assert.Null(VstaSession.Field<AddInProcess>("m_AddInProcess"));
         Assert.False(connect.StopDebugging());
+        dte.ExecuteCommand("Debug.Start", "");
+        Assert.Contains("SendMsgToUser(Second)", app.Calls);
+    }
+
+    /// <summary>The user stops only in macro code: breaks with no frame or in OuterDispProxy resume.</summary>
+    [Theory]
+    [InlineData("", true)]
+    [InlineData("SolidWorks.OuterDispProxy.SwMacroSetup", true)]
+    [InlineData("SampleMacro.SolidWorksMacro.Second", false)]
+    public void BreaksOutsideTheMacrosOwnCodeResume(string function, bool resumed)
+    {
+        EnvDTE.DTE dte = StartDebugging();
+        dte.ExecuteCommand("Debug.Break", function);
+        Assert.Equal(resumed ? EnvDTE.dbgDebugMode.dbgRunMode : EnvDTE.dbgDebugMode.dbgBreakMode, dte.Debugger.CurrentMode);
+        Assert.Equal(resumed ? null : function, dte.Debugger.CurrentStackFrame?.FunctionName);
     }
 }

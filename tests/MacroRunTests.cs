@@ -86,34 +86,6 @@ public class MacroRunTests
         VSTAHookup.GetInstance().UnloadMacros();
         Assert.Equal(new[] { "OnShutdown" }, Messages());
     }
-
-    [Fact]
-    public void DebugStartingLoadsTheBuiltMacroUntilTheProcessExits()
-    {
-        Assert.True(Run(""));
-        AddInProcess process = new AddInProcess();
-        app.Calls.Clear();
-        ((IExternalDebugHost)VSTAHookup.GetInstance()).OnDebugStarting(Path.GetDirectoryName(VstaSession.Macro), process);
-        Assert.Equal(new[] { "OnShutdown", "RunMacro: NoneSpecified", "Main" }, Messages());
-        Assert.True(VstaSession.Field<bool>("m_IsDebugging"));
-        process.Dispose();
-        Assert.False(VstaSession.Field<bool>("m_IsDebugging"));
-        Assert.Null(VstaSession.Field<AddInProcess>("m_AddInProcess"));
-    }
-
-    [Fact]
-    public void SecondDebugSessionIsRefused()
-    {
-        Assert.True(Run("Second"));
-        IExternalDebugHost debugHost = VSTAHookup.GetInstance();
-        AddInProcess first = new AddInProcess();
-        debugHost.OnDebugStarting("", first);
-        app.Calls.Clear();
-        debugHost.OnDebugStarting("", new AddInProcess());
-        Assert.Empty(app.Calls);
-        Assert.Same(first, VstaSession.Field<AddInProcess>("m_AddInProcess"));
-        first.Dispose();
-    }
 }
 
 /// <summary>The proxies of 006 reach a host object through its remote type.</summary>

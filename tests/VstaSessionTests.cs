@@ -114,6 +114,7 @@ public class VstaSessionTests
     {
         ArgumentException e = Assert.Throws<ArgumentException>(() => session.Connect.StopVSTA());
         Assert.Contains("ReleaseComObject", e.StackTrace);
+        Assert.True(session.Connect.StartVSTA(new sldOuterDispatchProxyLib.OuterDispProxy(), Path.GetTempPath(), "english")); // for the tests after
     }
 
     [Fact]

@@ -1,12 +1,14 @@
 // Stand-in for the IDE (a host program, not here): the IDE object (EnvDTE.DTE) with its main window,
 // events, debugger and open documents, and the solution (EnvDTE.Solution / EnvDTE80.Solution2) that
 // holds macro projects created from the templates in Templates/ or opened from their project files.
+// The user's commands (ExecuteCommand) start a debug session and stop the debugger in a function.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using EnvDTE;
 using EnvDTE80;
+using Microsoft.VisualStudio.Tools.Applications.ExternalProcess;
 
 namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
 {
@@ -51,12 +53,21 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
         public Debugger Debugger { get { return m_Debugger.As<Debugger>(); } }
         public Solution Solution { get { return m_Solution.As<Solution>(); } }
         public Documents Documents { get { return new IdeList(typeof(Documents), m_Documents.ToArray()).As<Documents>(); } }
-        public vsIDEMode Mode { get { return m_Debugger.Mode; } }
+        public vsIDEMode Mode { get { return m_Debugger.CurrentMode == dbgDebugMode.dbgDesignMode ? vsIDEMode.vsIDEModeDesign : vsIDEMode.vsIDEModeDebug; } }
 
         /// <summary>The projects selected: those of the solution (the IDE shows no other choice).</summary>
         public object ActiveSolutionProjects
         {
             get { return m_Solution.OpenProjects.ConvertAll(p => (object)p.As<Project>()).ToArray(); }
+        }
+
+        /// <summary>The user's commands: Debug.Start debugs the solution's project (no build: its dll is
+        /// expected in the output folder); Debug.Break stops the debugger in the named function.</summary>
+        public void ExecuteCommand(string commandName, string commandArgs)
+        {
+            if (commandName == "Debug.Start") m_Debugger.Start(m_Solution.OpenProjects[0]);
+            else if (commandName == "Debug.Break") m_Debugger.Break(commandArgs);
+            else throw new NotImplementedException(commandName);
         }
 
         public void Quit()
@@ -79,30 +90,74 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
         public bool Visible { get; set; }
     }
 
+    /// <summary>The debugger, and the frame it stopped in (StackFrame). A debug session runs the host
+    /// as VSTA's external process does, here in this process.</summary>
     internal class IdeDebugger : IdeProxy
     {
         private readonly IdeDte m_Ide;
+        private readonly List<AddInProcess> m_Processes = new List<AddInProcess>();
 
-        public IdeDebugger(IdeDte ide) : base(typeof(Debugger))
+        public IdeDebugger(IdeDte ide) : base(typeof(Debugger), typeof(StackFrame))
         {
             m_Ide = ide;
-            Mode = vsIDEMode.vsIDEModeDesign;
+            CurrentMode = dbgDebugMode.dbgDesignMode;
         }
 
-        public vsIDEMode Mode;
+        /// <summary>Design, run or break mode; the IDE's Mode is Debug in both of the last two.</summary>
+        public dbgDebugMode CurrentMode { get; private set; }
+        public string FunctionName { get; private set; }
 
-        /// <summary>No frame outside break mode; nothing here runs a program under the debugger.</summary>
-        public StackFrame CurrentStackFrame { get { return null; } }
+        /// <summary>The frame of the function the debugger stopped in; none while running.</summary>
+        public StackFrame CurrentStackFrame { get { return FunctionName == null ? null : As<StackFrame>(); } }
 
+        /// <summary>Starts a host process for the project: the host adapter's debug arguments give the
+        /// debug host's address and the add-in path, where [$OUTPUT] is the project's output folder.</summary>
+        public void Start(IdeProject project)
+        {
+            string args = ((IdeHostAdapter)project.get_Extender("VSTAHostAdapter")).DebugArgs
+                .Replace("[$OUTPUT]", Path.Combine(Path.GetDirectoryName(project.FileName), project.GetProperty("OutputPath")));
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            foreach (Match match in Regex.Matches(args, @"/(\w+):""([^""]*)"""))
+            {
+                values[match.Groups[1].Value] = match.Groups[2].Value;
+            }
+            IExternalDebugHost host = ExternalDebugging.GetExternalDebugHost(values["hostDebugUri"]);
+            if (host == null) throw new InvalidOperationException("No debug host at " + values["hostDebugUri"]);
+            AddInProcess process = new AddInProcess();
+            m_Processes.Add(process);
+            CurrentMode = dbgDebugMode.dbgRunMode;
+            host.OnDebugStarting(values["addInPath"], process);
+        }
+
+        /// <summary>Stops in the function (an empty name: no frame); the handlers may resume at once.</summary>
+        public void Break(string functionName)
+        {
+            FunctionName = string.IsNullOrEmpty(functionName) ? null : functionName;
+            CurrentMode = dbgDebugMode.dbgBreakMode;
+            object[] args = { dbgEventReason.dbgEventReasonBreakpoint, dbgExecutionAction.dbgExecutionActionDefault };
+            m_Ide.EventsSource.Debugger.Raise("OnEnterBreakMode", args);
+            if ((dbgExecutionAction)args[1] == dbgExecutionAction.dbgExecutionActionGo)
+            {
+                FunctionName = null;
+                CurrentMode = dbgDebugMode.dbgRunMode;
+            }
+        }
+
+        /// <summary>Ends the session: the debugged processes end (raising AddInProcessExited).</summary>
         public void Stop(bool waitForDesignMode)
         {
-            Mode = vsIDEMode.vsIDEModeDesign;
+            CurrentMode = dbgDebugMode.dbgDesignMode;
+            FunctionName = null;
+            m_Processes.ForEach(p => p.Dispose());
+            m_Processes.Clear();
             m_Ide.EventsSource.Debugger.Raise("OnEnterDesignMode", dbgEventReason.dbgEventReasonStopDebugging);
         }
 
+        /// <summary>The processes run on, no longer debugged.</summary>
         public void DetachAll()
         {
-            Mode = vsIDEMode.vsIDEModeDesign;
+            CurrentMode = dbgDebugMode.dbgDesignMode;
+            m_Processes.Clear();
         }
     }
 

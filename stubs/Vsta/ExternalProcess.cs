@@ -27,6 +27,14 @@ namespace Microsoft.VisualStudio.Tools.Applications.ExternalProcess
             return address;
         }
 
+        /// <summary>The host registered at the address, or null.</summary>
+        public static IExternalDebugHost GetExternalDebugHost(string address)
+        {
+            IExternalDebugHost host;
+            lock (hosts) hosts.TryGetValue(address, out host);
+            return host;
+        }
+
         public static void UnregisterExternalDebugHost(string address)
         {
             lock (hosts) hosts.Remove(address ?? string.Empty);

@@ -1198,7 +1198,7 @@ namespace SolidWorks
             else
             {
                 sm_MacroTemplateType = "CSharp";
-                sm_MacroAddInPath = System.IO.Path.Combine(sm_MacroProjectPath, @"bin\debug");
+                sm_MacroAddInPath = System.IO.Path.Combine(sm_MacroProjectPath, @"bin\Debug");
             }
 
             // The assembly name is taken from the project file name, e.g. Foo.vbproj gives
@@ -1250,7 +1250,7 @@ namespace SolidWorks
             else
             {
                 sm_MacroTemplateType = "CSharp";
-                sm_MacroAddInPath = System.IO.Path.Combine(sm_MacroProjectPath, "bin\\debug");
+                sm_MacroAddInPath = System.IO.Path.Combine(sm_MacroProjectPath, "bin\\Debug");
             }
 
             sm_MacroAssemblyName = lFileNameNoExt + ".dll";
