@@ -72,7 +72,6 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
 
         public void Quit()
         {
-            m_Events.DTE.Raise("OnBeginShutdown");
             m_Solution.Close(false, false);
             lock (sm_Ides)
             {
@@ -150,7 +149,6 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
             FunctionName = null;
             m_Processes.ForEach(p => p.Dispose());
             m_Processes.Clear();
-            m_Ide.EventsSource.Debugger.Raise("OnEnterDesignMode", dbgEventReason.dbgEventReasonStopDebugging);
         }
 
         /// <summary>The processes run on, no longer debugged.</summary>
@@ -167,7 +165,6 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
         public readonly IdeEventSource Build = new IdeEventSource(typeof(BuildEvents));
         public readonly IdeEventSource Debugger = new IdeEventSource(typeof(DebuggerEvents));
         public readonly IdeEventSource DTE = new IdeEventSource(typeof(DTEEvents));
-        private readonly Dictionary<string, IdeEventSource> m_Commands = new Dictionary<string, IdeEventSource>();
 
         public IdeEvents() : base(typeof(Events))
         {
@@ -177,16 +174,6 @@ namespace Microsoft.VisualStudio.Tools.Applications.DesignTime.Interop
         public BuildEvents BuildEvents { get { return Build.As<BuildEvents>(); } }
         public DebuggerEvents DebuggerEvents { get { return Debugger.As<DebuggerEvents>(); } }
         public DTEEvents DTEEvents { get { return DTE.As<DTEEvents>(); } }
-
-        public CommandEvents get_CommandEvents(string guid, int id)
-        {
-            IdeEventSource source;
-            if (!m_Commands.TryGetValue(guid + id, out source))
-            {
-                m_Commands[guid + id] = source = new IdeEventSource(typeof(CommandEvents));
-            }
-            return source.As<CommandEvents>();
-        }
     }
 
     internal class IdeSolution : IdeProxy
