@@ -18,7 +18,7 @@ namespace Example
     {
         static int Main(string[] args)
         {
-            // The host's application object, passed for every object parameter (StartVSTA's pApp).
+            // The host's application object, passed through COM for every object parameter (StartVSTA's pApp).
             var application = new sldOuterDispatchProxyLib.OuterDispProxy();
             // The objects a script can call, each through its COM interface (the host's object: its
             // setter of the macro method to run, e.g. set_MacroMethodName).
@@ -53,7 +53,7 @@ namespace Example
                     {
                         string text = parts[next++].StartsWith("./") ? Path.GetFullPath(parts[next - 1]) : parts[next - 1];
                         text = text.StartsWith("$") && outValues.ContainsKey(text.Substring(1)) ? outValues[text.Substring(1)].ToString() : text;
-                        values[i] = parameters[i].ParameterType == typeof(object) ? application : Convert.ChangeType(text, parameters[i].ParameterType, CultureInfo.InvariantCulture);
+                        values[i] = parameters[i].ParameterType == typeof(object) ? HostStandIn.ComObject.Wrap(application) : Convert.ChangeType(text, parameters[i].ParameterType, CultureInfo.InvariantCulture);
                     }
                 }
 

@@ -18,7 +18,7 @@ public class IdeTests : IDisposable
     private static readonly XNamespace Ms = "http://schemas.microsoft.com/developer/msbuild/2003";
     private readonly IVSTAConnect connect;
     private readonly HostStandIn.Application app;
-    private readonly sldOuterDispatchProxyLib.OuterDispProxy host = VstaSession.Field<sldOuterDispatchProxyLib.OuterDispProxy>("m_Application");
+    private readonly sldOuterDispatchProxyLib.OuterDispProxy host = VstaSession.Host;
     private readonly string dir = Path.Combine(Path.GetTempPath(), "IdeTests-" + Guid.NewGuid().ToString("N"));
 
     public IdeTests(VstaSession session)

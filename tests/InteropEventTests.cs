@@ -10,8 +10,8 @@ using Xunit;
 
 // Each test subscribes through an _Event interface on a provider made as the runtime makes it
 // (its public constructor on the host object), lets the host fire, removes one of two handlers
-// and fires again. The last removal and Dispose release the connection point with
-// Marshal.ReleaseComObject, which Mono refuses for a managed host object, so they are not run.
+// and fires again; then the last removal or Dispose unadvises the rest and releases the host's
+// connection point.
 public class InteropEventTests
 {
     private readonly List<string> calls = new List<string>();
@@ -34,6 +34,8 @@ public class InteropEventTests
         Assert.Equal(new object[] { 1, 2 }, host.Fire(typeof(DAssemblyDocEvents), "AddDependencyNotify"));
         doc.AddDependencyNotify -= First;
         Assert.Equal(new object[] { 2 }, host.Fire(typeof(DAssemblyDocEvents), "AddDependencyNotify"));
+        doc.AddDependencyNotify -= Second;
+        Assert.Empty(host.Fire(typeof(DAssemblyDocEvents), "AddDependencyNotify"));
         Assert.Equal(new[] { "first", "second", "second" }, calls);
     }
 
@@ -48,6 +50,8 @@ public class InteropEventTests
         Assert.Equal(new object[] { 1, 2 }, host.Fire(typeof(DApplicationEvents), "Destroy"));
         app.remove_Destroy(First);
         Assert.Equal(new object[] { 2 }, host.Fire(typeof(DApplicationEvents), "Destroy"));
+        ((IDisposable)app).Dispose();
+        Assert.Empty(host.Fire(typeof(DApplicationEvents), "Destroy"));
         Assert.Equal(new[] { "first", "second", "second" }, calls);
     }
 
@@ -62,6 +66,8 @@ public class InteropEventTests
         Assert.Equal(new object[] { 1, 2 }, host.Fire(typeof(DPDMDocManagerEvents), "BeforeCopyingDocument", "a.part", "b.part", 1));
         manager.remove_BeforeCopyingDocument(First);
         Assert.Equal(new object[] { 2 }, host.Fire(typeof(DPDMDocManagerEvents), "BeforeCopyingDocument", "c.part", "d.part", 0));
+        manager.remove_BeforeCopyingDocument(Second);
+        Assert.Empty(host.Fire(typeof(DPDMDocManagerEvents), "BeforeCopyingDocument", "e.part", "f.part", 0));
         Assert.Equal(new[] { "first a.part b.part 1", "second a.part b.part 1", "second c.part d.part 0" }, calls);
     }
 
@@ -77,6 +83,8 @@ public class InteropEventTests
         Assert.Equal(new object[] { 5, 0 }, host.Fire(typeof(DPDMDocManagerEvents), "AfterWritingToDocument", "a.part"));
         manager.remove_AfterWritingToDocument(Written);
         Assert.Equal(new object[] { 6 }, host.Fire(typeof(DPDMDocManagerEvents), "AfterDeletingDocument", "b.part"));
+        ((IDisposable)manager).Dispose();
+        Assert.Empty(host.Fire(typeof(DPDMDocManagerEvents), "AfterDeletingDocument", "c.part"));
         Assert.Equal(new[] { "written a.part", "deleted b.part" }, calls);
     }
 
@@ -95,6 +103,8 @@ public class InteropEventTests
         args = new object[] { "Motor1", 1.5, 3.0 };
         Assert.Equal(new object[] { 2 }, host.Fire(typeof(DMotionStudyEvents), "MotorTimeStepChangeNotify", args));
         Assert.Equal(4.0, args[2]);
+        study.MotorTimeStepChangeNotify -= AddOne;
+        Assert.Empty(host.Fire(typeof(DMotionStudyEvents), "MotorTimeStepChangeNotify", args));
         Assert.Equal(new[] { "double Motor1 0.5", "add Motor1 0.5", "add Motor1 1.5" }, calls);
     }
 }

@@ -12,7 +12,7 @@ using Xunit;
 public class MacroRunTests
 {
     private readonly VstaSession session;
-    private readonly sldOuterDispatchProxyLib.OuterDispProxy host = VstaSession.Field<sldOuterDispatchProxyLib.OuterDispProxy>("m_Application");
+    private readonly sldOuterDispatchProxyLib.OuterDispProxy host = VstaSession.Host;
     private readonly Application app;
 
     public MacroRunTests(VstaSession session)

@@ -17,6 +17,7 @@ using Xunit;
 public class VstaSession
 {
     public static readonly string Macro = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "SampleMacro.dll", SearchOption.AllDirectories)[0];
+    public static readonly sldOuterDispatchProxyLib.OuterDispProxy Host = new sldOuterDispatchProxyLib.OuterDispProxy();
     public readonly IVSTAConnect Connect = new VSTAConnect();
     public readonly object[] BeforeStart;
     public readonly bool Started;
@@ -26,7 +27,7 @@ public class VstaSession
         string pathOut;
         BeforeStart = new object[] { Connect.IsSolidWorksVSTAMacro(Macro), Connect.GetMacroMethods(Macro), Connect.RunBinaryMacro(Macro),
             Connect.ShowIDE(), Connect.CreateNewMacroProject(Macro, out pathOut), pathOut, Connect.StopVSTA() };
-        Started = Connect.StartVSTA(new sldOuterDispatchProxyLib.OuterDispProxy(), Path.GetTempPath(), "english");
+        Started = Connect.StartVSTA(HostStandIn.ComObject.Wrap(Host), Path.GetTempPath(), "english");
     }
 
     public static T Field<T>(string name)
@@ -110,11 +111,13 @@ public class VstaSessionTests
     }
 
     [Fact]
-    public void StopVSTARunsToReleasingTheApplicationObject()
+    public void StopVSTAReleasesTheApplicationObject()
     {
-        ArgumentException e = Assert.Throws<ArgumentException>(() => session.Connect.StopVSTA());
-        Assert.Contains("ReleaseComObject", e.StackTrace);
-        Assert.True(session.Connect.StartVSTA(new sldOuterDispatchProxyLib.OuterDispProxy(), Path.GetTempPath(), "english")); // for the tests after
+        Assert.True(session.Connect.StopVSTA());
+        Assert.Null(VstaSession.Field<object>("m_Application"));
+        // The stopped hookup keeps no application; the tests after run in a new one, as in a new host process.
+        typeof(VSTAHookup).GetField("sm_Singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Assert.True(session.Connect.StartVSTA(HostStandIn.ComObject.Wrap(VstaSession.Host), Path.GetTempPath(), "english"));
     }
 
     [Fact]

@@ -29,7 +29,7 @@ namespace HostStandIn
             {
                 throw new COMException("No connection point for " + riid, ConnectionPoint.CONNECT_E_NOCONNECTION);
             }
-            ppCP = point;
+            ppCP = (IConnectionPoint)ComObject.Wrap(point);
         }
 
         public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum)

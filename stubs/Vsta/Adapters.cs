@@ -136,13 +136,31 @@ namespace Microsoft.VisualStudio.Tools.Applications
 
     /// <summary>
     /// Adapts a host (COM) object to a remote object contract. In process no lifetime sponsors
-    /// exist, so it does not answer IObtainInfrastructureServiceContract.
+    /// exist, so it does not answer IObtainInfrastructureServiceContract. A COM object that this
+    /// process made stands for the managed object behind it.
     /// </summary>
     public class ComObjectAdapter : RemoteObjectAdapter
     {
         public ComObjectAdapter(object comObject, TypeInfrastructureManager typeInfrastructureManager)
-            : base(comObject.GetType(), comObject, typeInfrastructureManager)
+            : base(Managed(comObject).GetType(), Managed(comObject), typeInfrastructureManager)
         {
+        }
+
+        private static object Managed(object comObject)
+        {
+            if (!Marshal.IsComObject(comObject))
+            {
+                return comObject;
+            }
+            IntPtr unknown = Marshal.GetIUnknownForObject(comObject);
+            try
+            {
+                return Marshal.GetObjectForIUnknown(unknown);
+            }
+            finally
+            {
+                Marshal.Release(unknown);
+            }
         }
     }
 
