@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace SolidWorks
@@ -1122,8 +1123,8 @@ namespace SolidWorks
         /// <returns>The CodeDom expressions for the individual arguments</returns>
         private static CodeExpression[] parseArgumentString(string arguments)
         {
-            // Parse the comma delimited argument line
-            String[] args = Regex.Split(arguments, ",");
+            // Parse the comma delimited argument line; a comma inside a quoted string stays in it
+            String[] args = Regex.Split(arguments, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
 
             // Generate individual arguments, sometimes null, sometimes empty
             CodeExpression[] codeArgs = new CodeExpression[args.Length];
@@ -1203,9 +1204,9 @@ namespace SolidWorks
 
             // If we can parse it as a double then it's a double
             double vDouble;
-            // double.TryParse uses the current culture. On a machine with a comma decimal
-            // separator, "3.5" may fail here and fall through to a variable reference.
-            if (double.TryParse(retVal, out vDouble))
+            // The recorded text always writes a dot for the decimal separator, so it is parsed
+            // with the invariant culture whatever the machine's culture is.
+            if (double.TryParse(retVal, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out vDouble))
             {
                 return new CodePrimitiveExpression(vDouble);
             }

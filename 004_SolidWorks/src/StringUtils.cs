@@ -65,7 +65,11 @@ namespace SolidWorks
             // This is the folder of the host executable, since the add-in runs inside the host
             // process. It is not the add-in's own folder. For "fr", the path built is <host
             // folder>\lang\fr\sldresu.dll.
-            string lanrolioPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+            string lanrolioPath;
+            using (Process current = Process.GetCurrentProcess())
+            {
+                lanrolioPath = Path.GetDirectoryName(current.MainModule.FileName);
+            }
             lanrolioPath += @"\lang\" + lanrolioLanguage + @"\" + sldresuDLL;
 
             if (!File.Exists(lanrolioPath))
@@ -78,9 +82,10 @@ namespace SolidWorks
 
             // GetModuleHandle only finds a module this process has already loaded and never loads
             // one. Passing the full path ties the lookup to this language's copy of sldresu.dll
-            // rather than any module with the same file name.
+            // rather than any module with the same file name. A copy on disk that is not loaded
+            // gives no handle, and LoadString with a zero handle would read the host executable.
             handle = GetModuleHandle(lanrolioPath);
-            return true;
+            return handle != IntPtr.Zero;
         }
 
         /// <summary>Returns the string localized to the specified language. For instance, calling with French would return French text from the appropriate string resource.</summary>
@@ -98,7 +103,7 @@ namespace SolidWorks
             // Get the resource - sldresu dll for the specified SolidWorks language
             if (!GetSolidWorksResourceModuleHandle(lanrolioLanguage, out handle))
             {
-                // if e.g. lang/fr/sldresu.dll does not exist
+                // if e.g. lang/fr/sldresu.dll does not exist or is not loaded
                 return "";
             }
 
