@@ -114,5 +114,7 @@ public class RemoteProxyTests
         proxy.PutSw("application");
         proxy.PutInnerProxy(host);
         Assert.Equal(new object[] { "application", host, 5 }, new[] { host.GetSw(), proxy.GetInnerProxy(), proxy.NoOp(5) });
+        IOuterDispProxy byClass = new IOuterDispProxyClass(new ComObjectAdapter(host, tim), tim);
+        Assert.Equal(6, byClass.NoOp(6));
     }
 }

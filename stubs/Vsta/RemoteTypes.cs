@@ -11,8 +11,9 @@ using System.Reflection;
 namespace Microsoft.VisualStudio.Tools.Applications
 {
     /// <summary>
-    /// The type of the object behind a remote object adapter: it carries the names and base types
-    /// of the object's own types, and the methods it gives out call the object behind a proxy.
+    /// The type of the object behind a remote object adapter: it carries the names, base types and
+    /// interfaces of the object's own types, and the methods it gives out call the object behind a
+    /// proxy.
     /// </summary>
     internal sealed class RemoteType : TypeDelegator
     {
@@ -26,6 +27,12 @@ namespace Microsoft.VisualStudio.Tools.Applications
         public override Type BaseType
         {
             get { return typeImpl.BaseType == null ? null : new RemoteType(typeImpl.BaseType, adapter); }
+        }
+
+        public override Type GetInterface(string name, bool ignoreCase)
+        {
+            Type type = base.GetInterface(name, ignoreCase);
+            return type == null ? null : new RemoteType(type, adapter);
         }
 
         protected override MethodInfo GetMethodImpl(string name, BindingFlags bindingAttr, Binder binder, CallingConventions callConvention, Type[] types, ParameterModifier[] modifiers)

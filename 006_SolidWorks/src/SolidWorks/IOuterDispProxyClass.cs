@@ -70,13 +70,13 @@ namespace SolidWorks {
                 return this.remoteType;
             }
             // The value is set once. If the type is not sldOuterDispatchProxyLib.IOuterDispProxy
-            // itself, the interface named SwVstaProxy.IOuterDispProxyClass is used instead. If
-            // that interface is absent, remoteType becomes null and the first member call throws.
+            // itself, that interface as the type implements it is used instead. If the type does
+            // not implement it, remoteType becomes null and the first member call throws.
             set {
                 if ((this.remoteType == null)) {
                     this.remoteType = value;
                     if (string.CompareOrdinal(this.remoteType.FullName, "sldOuterDispatchProxyLib.IOuterDispProxy") != 0) {
-                        this.remoteType = this.remoteType.GetInterface("SwVstaProxy.IOuterDispProxyClass");
+                        this.remoteType = this.remoteType.GetInterface("sldOuterDispatchProxyLib.IOuterDispProxy");
                     }
                 }
             }

@@ -621,14 +621,19 @@ namespace SolidWorks {
         {
             int ParentProcId = childProc.Id;
             WqlObjectQuery wmiquery = new WqlObjectQuery("Select * from Win32_Process where ProcessID=" + ParentProcId.ToString());
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiquery);
-            if (searcher == null)
-                return null;
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiquery))
             {
-                int processID = 0;
-                if (int.TryParse(queryObj.GetPropertyValue("ParentProcessId").ToString(), out processID))
-                    return Process.GetProcessById(processID);
+                if (searcher == null)
+                    return null;
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        int processID = 0;
+                        if (int.TryParse(queryObj.GetPropertyValue("ParentProcessId").ToString(), out processID))
+                            return Process.GetProcessById(processID);
+                    }
+                }
             }
             return null;
         }
