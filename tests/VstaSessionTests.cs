@@ -90,6 +90,16 @@ public class VstaSessionTests
         string proxyLibrary = typeof(OuterDispProxy).Assembly.Location;
         Assert.False(session.Connect.IsSolidWorksVSTAMacro(proxyLibrary));
         Assert.Throws<NullReferenceException>(() => session.Connect.GetMacroMethods(proxyLibrary));
+        string native = Path.Combine(Path.GetTempPath(), "VstaSessionTests-" + Guid.NewGuid().ToString("N") + ".dll");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "liboleaut32.so"), native);
+        try
+        {
+            Assert.False(session.Connect.IsSolidWorksVSTAMacro(native));
+        }
+        finally
+        {
+            File.Delete(native);
+        }
     }
 
     [Theory]

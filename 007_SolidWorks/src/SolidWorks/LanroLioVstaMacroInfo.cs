@@ -55,7 +55,7 @@ namespace SolidWorks
         if (IsPathNameDLL(path))
         {
           Assembly asm = GetAssemblyFromPath(path);
-          Type swVsta = GetLanroLioVstaMacro(asm);
+          Type swVsta = asm == null ? null : GetLanroLioVstaMacro(asm);
           if (swVsta != null) sc.Add(path);
         }
 
@@ -129,6 +129,14 @@ namespace SolidWorks
       catch(FileNotFoundException fe)
       {
         fe.ToString();
+      }
+      catch(FileLoadException le)
+      {
+        le.ToString();
+      }
+      catch(BadImageFormatException be)
+      {
+        be.ToString();
       }
       return null;
     }
