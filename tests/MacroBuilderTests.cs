@@ -319,6 +319,21 @@ public class MacroBuilderTests
     }
 
     [Fact]
+    public void DecimalArguments_ReadTheSameOnACommaDecimalMachine()
+    {
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(("o.M(0.01D);", "o.M(0.01R)"), Record(r => r.RecordMethodCall("", "o", "M", "", "0.01")));
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void Blocks_NeedOpenLevels()
     {
         Assert.Equal(("if ((a > b)) {|// kept|}", "If (a > b) Then|'kept|End If"), Record(
